@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class StartButton : MonoBehaviour {
+	
+	public GUISkin Skin; 
+	public float offsetV;
+	public float width = 300.0f;
+	public float height = 100.0f;
+
+	void OnGUI()
+	{
+		GUI.skin = Skin; 
+		
+		if (GUI.Button (new Rect ((Screen.width - width) / 2, (Screen.height - height) / 2 + offsetV, width, height), "Start")) 
+		{
+			// Scene name must match the build settings exactly or the load fails.
+			Application.LoadLevel("3D Scene 1");
+		}
+	}
+}
