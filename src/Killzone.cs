@@ -17,7 +17,7 @@ public class Killzone : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any entering collider ends the run as a loss, whatever it is.
+	/// Any entering collider ends a run still going as a loss, whatever it is.
 	/// </summary>
 	void OnTriggerEnter(Collider playerCollider)
 	{

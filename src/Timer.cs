@@ -91,6 +91,11 @@ public class Timer : MonoBehaviour
 	
 	public void gameOverLose() 
 	{
+		// A run that has already ended keeps its result.
+		if (gameEnd) 
+		{
+			return;
+		}
 		playerLose = true;
 		gameEnd = true;
 		displayMenu = true; 
@@ -102,6 +107,10 @@ public class Timer : MonoBehaviour
 	/// </summary>
 	public void gameOverWin() 
 	{
+		if (gameEnd) 
+		{
+			return;
+		}
 		playerWin = true;
 		gameEnd = true;
 		displayMenu = true;

@@ -60,6 +60,8 @@ public class GameTests {
 		Assert.Contains ("New Record! \n59 seconds remaining!", shown);
 		Assert.Equal (59, RecordKeeper.recordTime);
 		Assert.Contains ("Record this session: 59 seconds remaining.", Engine.drawn);
+		Play ("click Start", "wait 61", "touch RedKey", "touch GreenKey", "touch BlueKey", "touch Door");
+		Assert.Equal (new[] { "(box)", "Game Over", "[Restart]", "[Main Menu]" }, Engine.drawn);
 	}
 
 	[Fact]
